@@ -1,0 +1,13 @@
+using MISATOR.Core.SqlGenerator;
+
+namespace MISATOR.Core.SqlEntity
+{
+    /// <summary>
+    /// An object that can produce its own SQL statement.
+    /// </summary>
+    public interface ISqlEntity
+    {
+        string GetSQLStatement(ISQLGenerator generator);
+    }
+
+}
