@@ -135,6 +135,7 @@ namespace MISATOR.MSAccess
                         continue;
                     row.Delete();
                 }
+                schemaTable.AcceptChanges();
                 return schemaTable;
 
             }

@@ -250,6 +250,10 @@ namespace MISATOR.Core.SqlGenerator
         /// </summary>
 		public  string NotEqual   { get { return  " <> ";}}
 		/// <summary>
+        /// Operador IS NULL.
+        /// </summary>
+		public  string IsNull     { get { return  " IS NULL ";}}
+		/// <summary>
         /// Operador de Desigualdad Expresiones con Mayor Que.
         /// </summary>
 		public  string GreaterThen            { get { return   " > ";}}

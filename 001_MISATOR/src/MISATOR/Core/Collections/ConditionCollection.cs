@@ -44,8 +44,11 @@ namespace MISATOR.Core.Collections
                     case "datetime":
                         type = SqlParameterType.SQLDate;
                         break;
-                    // Unknown types, bool included, become SQLinteger, and the number check quotes
-                    // them if they are not numeric.
+                    case "boolean":
+                        type = SqlParameterType.SQLboolean;
+                        break;
+                    // Unknown types become SQLinteger, and the number check quotes them if they
+                    // are not numeric.
                     default:
                         type = SqlParameterType.SQLinteger;
                         break;

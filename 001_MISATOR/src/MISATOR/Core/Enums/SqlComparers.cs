@@ -1,7 +1,7 @@
 namespace MISATOR.Core.Enums
 {
     /// <summary>
-    /// IsNull has no mapping in SqlCondition.MapComparer.
+    /// SqlCondition.MapComparer maps each comparer to its dialect token.
     /// </summary>
     public enum SqlComparers
     {

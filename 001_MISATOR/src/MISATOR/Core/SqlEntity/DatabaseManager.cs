@@ -46,8 +46,10 @@ namespace MISATOR.Core.SqlEntity
 
         public TableCollection GetTables()
         {
-            // Always returns null.
-            return null;
+            TableCollection tables = new TableCollection();
+            foreach (DataRow row in GetCatalog().Rows)
+                tables.Add(new SqlTable((string)row["TABLE_NAME"]));
+            return tables;
         }
 
         public DataTable GetCatalog()

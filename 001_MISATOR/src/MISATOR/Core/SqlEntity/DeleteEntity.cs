@@ -54,12 +54,11 @@ namespace MISATOR.Core.SqlEntity
         public SqlTable Table { get => table; set => table = value; }
 
         /// <summary>
-        /// Every call throws, so passing this entity to DatabaseManager.ExecuteCommand fails before
-        /// the connection is opened.
+        /// Builds the DELETE with the generator handed in.
         /// </summary>
         public string GetSQLStatement(ISQLGenerator generator)
         {
-            throw new Exception("The method or operation is not implemented.");
+            return generator.GetDelete(this);
         }
     }
 }

@@ -48,11 +48,11 @@ namespace MISATOR.Core.SqlEntity
         public SqlTable Table { get => table; set => table = value; }
 
         /// <summary>
-        /// Every call throws, so ExecuteCommand fails for this entity.
+        /// Builds the INSERT with the generator handed in.
         /// </summary>
         public string GetSQLStatement(ISQLGenerator generator)
         {
-            throw new Exception("The method or operation is not implemented.");
+            return generator.GetInsert(this);
         }
     }
 }

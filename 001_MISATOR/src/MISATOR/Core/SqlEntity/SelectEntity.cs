@@ -69,11 +69,12 @@ namespace MISATOR.Core.SqlEntity
         }
 
         /// <summary>
-        /// The public and the explicit interface versions both throw.
+        /// The public and the explicit interface versions both build the SELECT with the generator
+        /// handed in.
         /// </summary>
         public string GetSQLStatement(ISQLGenerator generator)
         {
-            throw new Exception("The method or operation is not implemented.");
+            return generator.GetSelect(this);
         }
 
         /// <summary>
@@ -81,7 +82,7 @@ namespace MISATOR.Core.SqlEntity
         /// </summary>
         string ISqlEntity.GetSQLStatement(ISQLGenerator generator)
         {
-            throw new Exception("The method or operation is not implemented.");
+            return generator.GetSelect(this);
         }
     }
 }

@@ -60,11 +60,11 @@ namespace MISATOR.Core.SqlEntity
         public SqlTable Table { get => table; set => table = value; }
 
         /// <summary>
-        /// Every call throws, so ExecuteCommand fails for this entity.
+        /// Builds the UPDATE with the generator handed in.
         /// </summary>
         public string GetSQLStatement(ISQLGenerator generator)
         {
-            throw new Exception("The method or operation is not implemented.");
+            return generator.GetUpdate(this);
         }
     }
 }

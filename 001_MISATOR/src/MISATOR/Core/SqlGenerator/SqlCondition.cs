@@ -63,8 +63,7 @@ namespace MISATOR.Core.SqlGenerator
         }
 
         /// <summary>
-        /// Comparers with no case here, such as IsNull, map to an empty string, so no operator is
-        /// written.
+        /// Comparers with no case here map to an empty string, so no operator is written.
         /// </summary>
         public static string MapComparer(SqlComparers sqlComparers,ISqlConstants accessConst)
         {
@@ -82,6 +81,8 @@ namespace MISATOR.Core.SqlGenerator
                     return accessConst.LessThen;
                 case SqlComparers.NotEqual:
                     return accessConst.NotEqual;
+                case SqlComparers.IsNull:
+                    return accessConst.IsNull;
                 default:
                     return "";
 

@@ -17,6 +17,7 @@ namespace MISATOR.Core.Types
         string Values { get; }
         string Equal { get; }
         string NotEqual { get; }
+        string IsNull { get; }
         string GreaterThen { get; }
         string LessThen { get; }
         string Like { get; }

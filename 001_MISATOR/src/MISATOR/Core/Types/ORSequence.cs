@@ -21,9 +21,8 @@ namespace MISATOR.Core.Types
         {
             string result = constants.OpenBracket;
 
-            // The foreach casts each entry to SqlCondition, so any other IClause in ChildNodes
-            // throws InvalidCastException.
-            foreach (SqlCondition condition in ChildNodes)
+            // Each child renders itself, so nested sequences are bracketed in turn.
+            foreach (IClause condition in ChildNodes)
             {
                 result += condition.GetClause(constants);
                 result += constants.OR;
