@@ -22,6 +22,16 @@ namespace System.Data.OleDb
         {
         }
 
+        /// <summary>
+        /// Opening a connection that is already open throws, as OLE DB does.
+        /// </summary>
+        public override void Open()
+        {
+            if (State == ConnectionState.Open)
+                throw new InvalidOperationException("The connection is already open.");
+            base.Open();
+        }
+
         private static string DataSourceOf(string connectionString)
         {
             DbConnectionStringBuilder builder = new DbConnectionStringBuilder { ConnectionString = connectionString };
@@ -76,6 +86,11 @@ namespace System.Data.OleDb
         public new OleDbDataReader ExecuteReader()
         {
             return new OleDbDataReader(base.ExecuteReader());
+        }
+
+        public new OleDbDataReader ExecuteReader(CommandBehavior behavior)
+        {
+            return new OleDbDataReader(base.ExecuteReader(behavior));
         }
     }
 

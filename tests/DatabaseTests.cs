@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.Data.Common;
 using System.IO;
 using System.Linq;
 using DorriNia.Providers;
@@ -144,6 +145,17 @@ namespace Backend.Tests
                 Assert.Equal("Bob", reader["Name"]);
                 Assert.False(reader.Read());
             }
+            Assert.Equal(2, provider.ExecCommand("DELETE FROM People"));
+        }
+
+        [Fact]
+        public void ProviderCallsThatFailThrowTheDatabaseError()
+        {
+            Assert.ThrowsAny<DbException>(() => provider.ExecCommand("DELETE FROM Missing"));
+            Assert.ThrowsAny<DbException>(() => provider.GetRows("SELECT * FROM Missing"));
+            Assert.ThrowsAny<DbException>(() => provider.GetRows("SELECT * FROM Missing", "missing"));
+            Assert.ThrowsAny<DbException>(() => provider.GetRowsReader("SELECT * FROM Missing"));
+            Assert.Equal(2, provider.ExecCommand("DELETE FROM People"));
         }
     }
 }

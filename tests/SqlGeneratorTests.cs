@@ -1,3 +1,4 @@
+using System.Globalization;
 using MISATOR.Core.Collections;
 using MISATOR.Core.Enums;
 using MISATOR.Core.SqlEntity;
@@ -26,7 +27,7 @@ namespace Backend.Tests
             select.OrderBy.Add("Age", SqlOrderTypes.desc);
             select.OrderBy.Add("Name", SqlOrderTypes.asc);
             select.OrderBy.Add("Id");
-            Assert.Equal(" SELECT  [Name] , [Age]  FROM  [People]  WHERE  [Age]  >= 18 AND  [Name]  <> 'Ann' ORDER BY Age DESC ,Name ASC ,Id",
+            Assert.Equal(" SELECT  [Name] , [Age]  FROM  [People]  WHERE  [Age]  >= 18 AND  [Name]  <> 'Ann' ORDER BY  [Age]  DESC , [Name]  ASC , [Id] ",
                 ((ISqlEntity)select).GetSQLStatement(generator));
         }
 
@@ -34,6 +35,7 @@ namespace Backend.Tests
         public void SelectWithoutFieldsWritesAll()
         {
             Assert.Equal(" SELECT  *  FROM  [People] ", new SelectEntity("People").GetSQLStatement(generator));
+            Assert.Equal(" SELECT  *  FROM  [People] ", generator.GetSelect(null, new SqlTable("People"), null, null));
         }
 
         [Fact]
@@ -51,7 +53,7 @@ namespace Backend.Tests
             UpdateEntity update = new UpdateEntity("People");
             update.Fields.Add("Age", SqlParameterType.SQLinteger, "31");
             update.WhereClauses.AddFilter("Name", "Ann", SqlComparers.Equal);
-            Assert.Equal(" UPDATE  [People]  SET Age = 31 WHERE  [Name]  = 'Ann'", update.GetSQLStatement(generator));
+            Assert.Equal(" UPDATE  [People]  SET  [Age]  = 31 WHERE  [Name]  = 'Ann'", update.GetSQLStatement(generator));
         }
 
         [Fact]
@@ -72,6 +74,30 @@ namespace Backend.Tests
             ConditionCollection conditions = new ConditionCollection();
             conditions.AddFilter("Name", value, comparer);
             Assert.Equal(expected, conditions[0].GetClause(generator.Costants));
+        }
+
+        [Fact]
+        public void AddFilterWritesNumbersTheSameInAnyCulture()
+        {
+            CultureInfo culture = CultureInfo.CurrentCulture;
+            CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+            try
+            {
+                ConditionCollection conditions = new ConditionCollection();
+                conditions.AddFilter("Price", 3.5, SqlComparers.Equal);
+                Assert.Equal(" [Price]  = 3.5", conditions[0].GetClause(generator.Costants));
+            }
+            finally
+            {
+                CultureInfo.CurrentCulture = culture;
+            }
+        }
+
+        [Fact]
+        public void ConditionWithoutValueWritesFieldAndOperator()
+        {
+            SqlCondition condition = new SqlCondition(new SqlParameter("Name", SqlParameterType.SQLstring), null, SqlComparers.IsNull);
+            Assert.Equal(" [Name]  IS NULL ", condition.GetClause(generator.Costants));
         }
 
         [Fact]

@@ -43,6 +43,8 @@ namespace MISATOR.MSAccess
 				}
 				catch
 				{
+					// GetConnection then builds it anew and shows the error.
+					connection = null;
 				}
 
 			}

@@ -38,28 +38,23 @@ namespace DorriNia.Providers
         {
             try
             {
-                // Opening a connection that is already open throws, which the catch below
-                // swallows.
+                // A failure, such as opening a connection that is already open, reaches the
+                // caller.
                 conn.Open();
                 OleDbCommand cmd = new OleDbCommand(command, conn);
                 //ExecuteNonQuery() returns the number of records affected
                 int result =cmd.ExecuteNonQuery();
                 return result;
             }
-            catch
-            {
-
-            }
             finally
             {
                 conn.Close();
             }
-            return 0;
         }
 
         /// <summary>
-        /// Leaves the connection open, because the reader needs it. The caller must close the
-        /// reader and the connection.
+        /// Leaves the connection open, because the reader needs it. Closing the reader closes the
+        /// connection.
         /// </summary>
         public Object GetRowsReader(string select)
         {
@@ -68,11 +63,13 @@ namespace DorriNia.Providers
             {
                 conn.Open();
                 OleDbCommand cmd = new OleDbCommand(select, conn);
-                // On failure dr stays null, so the caller receives null.
-                dr = cmd.ExecuteReader();
+                // On failure the connection is closed and the error reaches the caller.
+                dr = cmd.ExecuteReader(CommandBehavior.CloseConnection);
             }
             catch
             {
+                conn.Close();
+                throw;
             }
             finally
             {
@@ -81,7 +78,7 @@ namespace DorriNia.Providers
         }
 
         /// <summary>
-        /// If Fill fails the DataSet has no tables, and Tables[0] then throws outside the try.
+        /// If Fill fails its error reaches the caller.
         /// </summary>
         public DataTable GetRows(string select)
         {
@@ -92,10 +89,6 @@ namespace DorriNia.Providers
                 dap = new OleDbDataAdapter(select, conn);
                 dap.Fill(ds);
             }
-            catch
-            {
-               
-            }
             finally
             {
                 conn.Close();
@@ -104,7 +97,7 @@ namespace DorriNia.Providers
         }
 
         /// <summary>
-        /// Returns the whole DataSet, which may have no tables if the query failed.
+        /// Returns the whole DataSet. If the query fails its error reaches the caller.
         /// </summary>
         public DataSet GetRows(string select,string datatablename)
         {
@@ -114,10 +107,6 @@ namespace DorriNia.Providers
                 conn.Open();
                 dap = new OleDbDataAdapter(select, conn);
                 dap.Fill(ds);
-            }
-            catch
-            {
-               
             }
             finally
             {

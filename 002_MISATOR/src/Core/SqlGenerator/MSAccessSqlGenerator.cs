@@ -90,7 +90,7 @@ namespace MISATOR.Core.SqlGenerator
 			foreach(SqlParameter Field in Fields )
 			{
 				SQLString = SQLString
-					+ Field.ParameterName 
+					+ accessConst.LeftFieldDelimiter + Field.ParameterName + accessConst.RightFieldDelimiter
 					+ accessConst.Equal
 					+ Field.GetValue(accessConst)
 					+ accessConst.Concatenation;
@@ -152,14 +152,14 @@ namespace MISATOR.Core.SqlGenerator
          
         public string ExplodeSqlOrderBy(OrderByCollection OrderBy)
         {
-            if (OrderBy.Count == 0)
+            if (OrderBy == null || OrderBy.Count == 0)
                 return "";
  
             string SQLString = accessConst.Order;
             foreach (SqlOrderBy order in OrderBy)
             {
 
-                SQLString = SQLString + order.FieldName.ParameterName + order.GetOrderType(accessConst)+ accessConst.Concatenation;
+                SQLString = SQLString + accessConst.LeftFieldDelimiter + order.FieldName.ParameterName + accessConst.RightFieldDelimiter + order.GetOrderType(accessConst)+ accessConst.Concatenation;
             }
             SQLString = SQLString.Substring(0, SQLString.Length - accessConst.Concatenation.Length);
             return SQLString;

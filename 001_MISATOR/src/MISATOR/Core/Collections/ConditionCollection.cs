@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using MISATOR.Core.Interfaces;
 using MISATOR.Core.Types;
 using MISATOR.Core.SqlGenerator;
@@ -53,9 +54,10 @@ namespace MISATOR.Core.Collections
                         type = SqlParameterType.SQLinteger;
                         break;
                 }
-                // ToString uses the current culture, so the DateTime text format depends on the
+                // Written in the invariant culture, so numbers and dates read the same on every
                 // machine.
-                condition.Value = new SqlParameter(FieldValue.ToString(), type, FieldValue.ToString());
+                string value = Convert.ToString(FieldValue, CultureInfo.InvariantCulture);
+                condition.Value = new SqlParameter(value, type, value);
             }
             else
             {

@@ -94,9 +94,9 @@ namespace MISATOR.Core.SqlGenerator
             string Clause = "";
             // Takes FieldName.ParameterName only, so a null FieldName throws.
             Clause += Const.LeftFieldDelimiter + QuoteFieldName(FieldName.ParameterName, Const) + Const.RightFieldDelimiter + MapComparer(Comparer,Const);
-            // A null or empty value writes nothing after the operator, as AddFilter does for a
-            // null value.
-            if(!String.IsNullOrEmpty(Value.ParameterValue))
+            // No value, or a null or empty one, writes nothing after the operator, as AddFilter
+            // does for a null value.
+            if(Value != null && !String.IsNullOrEmpty(Value.ParameterValue))
                 //there is a value for the condition to be compared
                 Clause += Value.GetValue(Const);
             return Clause;
