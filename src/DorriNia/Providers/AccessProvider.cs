@@ -43,8 +43,7 @@ namespace DorriNia.Providers
                 conn.Open();
                 OleDbCommand cmd = new OleDbCommand(command, conn);
                 //ExecuteNonQuery() returns the number of records affected
-                int result =cmd.ExecuteNonQuery();
-                return result;
+                return cmd.ExecuteNonQuery();
             }
             finally
             {
@@ -58,23 +57,18 @@ namespace DorriNia.Providers
         /// </summary>
         public Object GetRowsReader(string select)
         {
-            OleDbDataReader dr = null;
             try
             {
                 conn.Open();
                 OleDbCommand cmd = new OleDbCommand(select, conn);
                 // On failure the connection is closed and the error reaches the caller.
-                dr = cmd.ExecuteReader(CommandBehavior.CloseConnection);
+                return cmd.ExecuteReader(CommandBehavior.CloseConnection);
             }
             catch
             {
                 conn.Close();
                 throw;
             }
-            finally
-            {
-            }
-            return dr;
         }
 
         /// <summary>

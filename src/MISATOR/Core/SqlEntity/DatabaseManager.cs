@@ -63,8 +63,7 @@ namespace MISATOR.Core.SqlEntity
             {
                 connectionInfo.GetConnection().Open();
                 // The entity builds its own SQL using this manager's generator.
-                int res = connectionInfo.GetCommand(commandEntity.GetSQLStatement(this.SqlGenerator)).ExecuteNonQuery();
-                return res;
+                return connectionInfo.GetCommand(commandEntity.GetSQLStatement(this.SqlGenerator)).ExecuteNonQuery();
             }
             finally
             {
