@@ -15,7 +15,7 @@ namespace MISATOR.Core.SqlEntity
 
         public IConnectionInfo ConnectionInfo { get => connectionInfo; set => connectionInfo = value; }
 
-        private DataSet oldDataSet = new DataSet();
+        private DataSet dataSet = new DataSet();
 
         public DatabaseManager(IConnectionInfo _connectionInfo)
         {
@@ -29,14 +29,14 @@ namespace MISATOR.Core.SqlEntity
             try
             {
                 // A new set is made for each read so tables from an earlier read are not returned.
-                oldDataSet = new DataSet();
+                dataSet = new DataSet();
                 // Assumes GetConnection returns the same connection the adapter uses; otherwise
                 // this open and close affect another object.
                 connectionInfo.GetConnection().Open();
                 // If Fill adds no table, Tables[0] throws. The finally still closes the
                 // connection.
-                connectionInfo.GetDataAdapter(this.SqlGenerator.GetSelect(selectEntity)).Fill(oldDataSet);
-                return oldDataSet.Tables[0];
+                connectionInfo.GetDataAdapter(this.SqlGenerator.GetSelect(selectEntity)).Fill(dataSet);
+                return dataSet.Tables[0];
             }
             finally
             {

@@ -11,7 +11,7 @@ namespace MISATOR.Core.SqlGenerator
     /// </summary>
     public class SqlCondition : IClause
     {
-        private SqlParameter fields;
+        private SqlParameter field;
         private SqlParameter fieldValue;
         private SqlComparers comparer = SqlComparers.Equal;
 
@@ -19,9 +19,9 @@ namespace MISATOR.Core.SqlGenerator
         {
         }
 
-        public SqlCondition(SqlParameter _fields, SqlParameter _fieldValue, SqlComparers _comparer)
+        public SqlCondition(SqlParameter _field, SqlParameter _fieldValue, SqlComparers _comparer)
         {
-            fields = _fields;
+            field = _field;
             fieldValue = _fieldValue;
             comparer = _comparer;
         }
@@ -30,11 +30,11 @@ namespace MISATOR.Core.SqlGenerator
         {
             get
             {
-                return fields;
+                return field;
             }
             set
             {
-                fields = value;
+                field = value;
             }
         }
 
@@ -65,24 +65,24 @@ namespace MISATOR.Core.SqlGenerator
         /// <summary>
         /// Comparers with no case here map to an empty string, so no operator is written.
         /// </summary>
-        public static string MapComparer(SqlComparers sqlComparers,ISqlConstants accessConst)
+        public static string MapComparer(SqlComparers sqlComparers,ISqlConstants constants)
         {
             switch(sqlComparers)
             {
                 case SqlComparers.Equal:
-                    return accessConst.Equal;
+                    return constants.Equal;
                 case SqlComparers.EqualMoreThan:
-                    return accessConst.GreaterEqualThen;
+                    return constants.GreaterEqualThen;
                 case SqlComparers.MoreThan:
-                    return accessConst.GreaterThen;
+                    return constants.GreaterThen;
                 case SqlComparers.EqualLessThan:
-                    return accessConst.LessEqualThen;
+                    return constants.LessEqualThen;
                 case SqlComparers.LessThan:
-                    return accessConst.LessThen;
+                    return constants.LessThen;
                 case SqlComparers.NotEqual:
-                    return accessConst.NotEqual;
+                    return constants.NotEqual;
                 case SqlComparers.IsNull:
-                    return accessConst.IsNull;
+                    return constants.IsNull;
                 default:
                     return "";
 

@@ -53,12 +53,12 @@ namespace MISATOR.Core.Types
         /// <summary>
         /// none gives an empty string, so the database's default direction applies.
         /// </summary>
-        public string GetOrderType(ISqlConstants accessConst)
+        public string GetOrderType(ISqlConstants constants)
         {
             if(OrderType==SqlOrderTypes.asc)
-                return accessConst.Asc;
+                return constants.Asc;
             else if(OrderType==SqlOrderTypes.desc)
-                return accessConst.Desc;
+                return constants.Desc;
             else 
                 return "";
         }
